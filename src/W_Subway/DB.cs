@@ -13,8 +13,8 @@ namespace W_Subway
     {
         public void FavoriteView(List<string> FavoRegion, List<string> FavoLine, List<string> FavoName)
         {
-            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}\Setting.sqlite;",
-                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase))))
+            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}/Setting.sqlite;",
+                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location))))
             {
                 conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
@@ -38,8 +38,8 @@ namespace W_Subway
 
         public void FavoriteAdd(string _Region,string _Line, string _Name)
         {
-            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}\Setting.sqlite;",
-                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase))))
+            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}/Setting.sqlite;",
+                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location))))
             {
                 conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
@@ -62,8 +62,8 @@ namespace W_Subway
         public bool FavoriteSearch(string _Region, string _Line, string _Name)
         {
             bool Check = false;
-            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}\Setting.sqlite;",
-                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase))))
+            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}/Setting.sqlite;",
+                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location))))
             {
                 conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
@@ -89,8 +89,8 @@ namespace W_Subway
 
         public void FavoriteDel(string _Region, string _Line, string _Name)
         {
-            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}\Setting.sqlite;",
-                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase))))
+            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}/Setting.sqlite;",
+                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location))))
             {
                 conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
@@ -114,8 +114,8 @@ namespace W_Subway
         {
             String strRegion = string.Empty;
 
-            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}\Setting.sqlite;",
-                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase))))
+            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}/Setting.sqlite;",
+                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location))))
             {
                 conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
@@ -141,8 +141,8 @@ namespace W_Subway
 
         public void RegionSettingUpdate(String _Region)
         {
-            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}\Setting.sqlite;",
-                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase))))
+            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}/Setting.sqlite;",
+                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location))))
             {
                 conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
@@ -164,8 +164,8 @@ namespace W_Subway
         {
             String strEngRegion = KoreanToEnglish(strRegion);
 
-            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}\RegionIndex.sqlite;",
-                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase))))
+            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}/RegionIndex.sqlite;",
+                                                                                Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location))))
             {
                 conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
@@ -192,7 +192,7 @@ namespace W_Subway
         {
             String strEngRegion = KoreanToEnglish(strRegion);
             String strEngLineNum = KoreanToEnglish(strLineNum);
-            String strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            String strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
             int WeekFlag;
             int nHour = (int)System.DateTime.Now.Hour;
@@ -229,7 +229,7 @@ namespace W_Subway
                     WeekFlag--;
             }
 
-            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}\{1}_{2}.sqlite;",
+            using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}/{1}_{2}.sqlite;",
                                                                                 strPath, strEngRegion, strEngLineNum)))
             {
                 conn.Open();
