@@ -30,6 +30,7 @@ namespace W_Subway
             this.NameLabel.Name = "NameLabel";
             this.NameLabel.Size = new System.Drawing.Size(375, 35);
             this.NameLabel.Text = "Name";
+            this.NameLabel.Click += new System.EventHandler(this.Item_Click);
             // 
             // pictureBox1
             // 
@@ -37,6 +38,7 @@ namespace W_Subway
             this.pictureBox1.Location = new System.Drawing.Point(0, 0);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(475, 70);
+            this.pictureBox1.Click += new System.EventHandler(this.Item_Click);
             // 
             // pictureBox2
             // 

@@ -84,6 +84,12 @@ namespace W_Subway
             NameLabel.Text = text;
         }
 
+        // 아이템 위의 배경과 이름을 눌러도 아이템의 Click이 발생하게 한다.
+        private void Item_Click(object sender, EventArgs e)
+        {
+            OnClick(e);
+        }
+
         public Form1 Mainform;
         private void pictureBox2_Click(object sender, EventArgs e)
         {

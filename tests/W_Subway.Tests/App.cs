@@ -22,9 +22,9 @@ namespace W_Subway.Tests
             return form;
         }
 
-        public static T Find<T>(Form form, string name) where T : Control
+        public static T Find<T>(Control parent, string name) where T : Control
         {
-            return (T)form.Controls.Find(name, true)[0];
+            return (T)parent.Controls.Find(name, true)[0];
         }
 
         public static void Click(Control control)

@@ -834,10 +834,10 @@ namespace W_Subway
                 FavoItem item = new FavoItem();
                 item.Mainform = this;
                 item.Location = new Point(0, i * 70 - 5);
-                item.Labelname(FavoArea[i] + " " + FavoLine[i] + " " + FavoName[i]);
                 item.area = FavoArea[i];
                 item.line = FavoLine[i];
                 item.name = FavoName[i];
+                item.Labelname(FavoArea[i] + " " + FavoLine[i] + " " + FavoName[i]);
                 item.Click += new EventHandler(fvItem_Click);
                 //스크롤 수에 따른 조절
                 if (FavoArea.Count > 6) item.Width = 445;
