@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace W_Subway
@@ -11,10 +12,16 @@ namespace W_Subway
         [STAThread]
         static void Main()
         {
+            Label text = new Label();
+            text.Dock = DockStyle.Fill;
+            text.TextAlign = ContentAlignment.MiddleCenter;
+            text.Text = "로딩 중...";
+
             Form loading = new Form();
             loading.Text = "W Lite";
-            loading.Controls.Add(new Label { Text = "로딩 중...", Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter });
+            loading.Controls.Add(text);
             loading.Show();
+
             Application.Run(new Form1(loading));
         }
     }
