@@ -2,17 +2,6 @@ namespace W_Subway
 {
     partial class ProgramInfo
     {
-        private System.ComponentModel.IContainer components = null;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             this.NameLabel = new System.Windows.Forms.Label();
