@@ -33,6 +33,24 @@ namespace W_Subway.Tests
         }
 
         /// <summary>
+        /// Types the text into the search box and presses the search button.
+        /// </summary>
+        public static void Search(Form1 form, string text)
+        {
+            Find<TextBox>(form, "Search_TextBox").Text = text;
+            Click(Find<PictureBox>(form, "Search_BT"));
+        }
+
+        /// <summary>
+        /// Searches the station and chooses the first result, which opens its arrival times.
+        /// </summary>
+        public static void Open(Form1 form, string station)
+        {
+            Search(form, station);
+            Find<ListBox>(form, "SearchListbox").SelectedIndex = 0;
+        }
+
+        /// <summary>
         /// Runs the action, closes the message box it shows and returns the box's text (null if none was shown).
         /// </summary>
         public static string Message(Action action)

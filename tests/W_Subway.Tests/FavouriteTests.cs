@@ -36,9 +36,7 @@ namespace W_Subway.Tests
 
         private void AddFromArrivalTimes(string station)
         {
-            App.Find<TextBox>(form, "Search_TextBox").Text = station;
-            App.Click(App.Find<PictureBox>(form, "Search_BT"));
-            App.Find<ListBox>(form, "SearchListbox").SelectedIndex = 0;
+            App.Open(form, station);
             App.Click(App.Find<PictureBox>(App.Find<Panel>(form, "ArriveTimePanel"), "pictureBox3"));
         }
 

@@ -34,25 +34,13 @@ namespace W_Subway.Tests
             return day == DayOfWeek.Saturday ? 1 : day == DayOfWeek.Sunday ? 2 : 0;
         }
 
-        private void Search(string text)
-        {
-            App.Find<TextBox>(form, "Search_TextBox").Text = text;
-            App.Click(App.Find<PictureBox>(form, "Search_BT"));
-        }
-
-        private void Open(string station)
-        {
-            Search(station);
-            App.Find<ListBox>(form, "SearchListbox").SelectedIndex = 0;
-        }
-
         [Fact]
         public void RegionChoiceSetsTheSearchRegionAndIsSavedOnClose()
         {
             form.Menu.MenuItems[1].MenuItems[4].PerformClick();
             Assert.Equal("부산", form.Menu.MenuItems[1].Text);
 
-            Open("서");
+            App.Open(form, "서");
             Assert.Equal("1호선 서면", Text("ArriveTimeTitleLabel"));
             Assert.Equal("다대포해수욕..행", Text("LineLeft"));
             Assert.Equal("노포행", Text("label6"));
@@ -67,18 +55,18 @@ namespace W_Subway.Tests
         {
             ListBox results = App.Find<ListBox>(form, "SearchListbox");
 
-            Search("강");
+            App.Search(form, "강");
             Assert.True(results.Visible);
             Assert.Equal(new[] { "2호선 강남", "2호선 강변" }, results.Items.Cast<string>());
 
-            Assert.Equal("검색결과가 없습니다.", App.Message(() => Search("서면")));
+            Assert.Equal("검색결과가 없습니다.", App.Message(() => App.Search(form, "서면")));
             Assert.Empty(results.Items);
         }
 
         [Fact]
         public void ArrivalTimesShowFirstLastAndNextTrainsOfBothDirections()
         {
-            Open("강남");
+            App.Open(form, "강남");
 
             Assert.True(App.Find<Panel>(form, "ArriveTimePanel").Visible);
             Assert.Equal("2호선 강남", Text("ArriveTimeTitleLabel"));
@@ -108,7 +96,7 @@ namespace W_Subway.Tests
         [Fact]
         public void HolidaySwitchShowsTheHolidayTimetableAndSwitchesBack()
         {
-            Open("강남");
+            App.Open(form, "강남");
             string weekday = Text("leftFirstTime");
             CheckBox holiday = App.Find<CheckBox>(form, "checkBox1");
 
@@ -123,7 +111,7 @@ namespace W_Subway.Tests
         [Fact]
         public void ExitInformationNumbersEachExitWithItsTraffic()
         {
-            Open("강남");
+            App.Open(form, "강남");
             App.Click(App.Find<PictureBox>(form, "GateInfoBT"));
 
             Assert.True(App.Find<Panel>(form, "StationInfoPanel").Visible);
@@ -135,7 +123,7 @@ namespace W_Subway.Tests
         public void BackGoesFromExitsToArrivalTimesToResultsToFavourites()
         {
             MenuItem back = form.Menu.MenuItems[0];
-            Open("강남");
+            App.Open(form, "강남");
             App.Click(App.Find<PictureBox>(form, "GateInfoBT"));
             Assert.Equal("이 전", back.Text);
 
