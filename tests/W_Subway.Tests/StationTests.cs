@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -91,6 +92,35 @@ namespace W_Subway.Tests
             Assert.Contains("(" + Text("leftTimeLeft") + "분", left[0]);
             Assert.Contains("(" + Text("leftTimeRight") + "분", right[0]);
             Assert.StartsWith("현재시간 : ", Text("CurrentTime"));
+        }
+
+        [Fact]
+        public void MinutesToGoAfterMidnightCountFromNow()
+        {
+            // A whole-hour time zone in which it is now between 0:00 and 0:59.
+            int hour = DateTime.UtcNow.Hour;
+            int offset = 24 - hour <= 14 ? 24 - hour : -hour;
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (offset > 0 ? "-" : "+") + Math.Abs(offset));
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                DateTime before = DateTime.Now;
+                App.Open(form, "강남");
+                DateTime after = DateTime.Now;
+
+                foreach (string train in (Text("NextLeft") + "\n" + Text("NextRight")).Split('\n'))
+                {
+                    Match time = Regex.Match(train, @"^(\d+):(\d+)\((\d+)분");
+                    int departs = int.Parse(time.Groups[1].Value) * 60 + int.Parse(time.Groups[2].Value);
+                    Assert.InRange(int.Parse(time.Groups[3].Value), departs - (after.Hour * 60 + after.Minute), departs - (before.Hour * 60 + before.Minute));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]

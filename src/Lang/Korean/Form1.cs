@@ -1043,8 +1043,11 @@ namespace W_Subway
             if (iHour == 0) iHour = 24;
             else if (iHour == 1) iHour = 25;
             else if (iHour == 2) iHour = 26;
-            if ((iHour - DateTime.Now.Hour) == 0) iMinute = iMinute - DateTime.Now.Minute;
-            else iMinute = iMinute + ((iHour - DateTime.Now.Hour) * 60) - DateTime.Now.Minute;
+            //현재 0~1시도 전날 운행분이므로 같이 맞춘다. (2~5시에는 5시 이후 열차만 표시된다.)
+            int iNowHour = DateTime.Now.Hour;
+            if (iNowHour < 2) iNowHour += 24;
+            if ((iHour - iNowHour) == 0) iMinute = iMinute - DateTime.Now.Minute;
+            else iMinute = iMinute + ((iHour - iNowHour) * 60) - DateTime.Now.Minute;
 
             return iMinute;
         }
