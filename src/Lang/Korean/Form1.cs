@@ -25,7 +25,7 @@ namespace W_Subway
         private System.Windows.Forms.Label leftFirstTime;
         private System.Windows.Forms.MenuItem menuItem2;
         private System.Windows.Forms.MenuItem menuItem_deagu;
-        private System.Windows.Forms.MenuItem menuItem_gyungju;
+        private System.Windows.Forms.MenuItem menuItem_gwangju;
         private System.Windows.Forms.MenuItem menuItem_busan;
         private System.Windows.Forms.MenuItem menuItem_deajeon;
         private System.Windows.Forms.MenuItem menuItem_seoul;
@@ -116,7 +116,7 @@ namespace W_Subway
             this.menuItem_seoul = new System.Windows.Forms.MenuItem();
             this.menuItem_deajeon = new System.Windows.Forms.MenuItem();
             this.menuItem_deagu = new System.Windows.Forms.MenuItem();
-            this.menuItem_gyungju = new System.Windows.Forms.MenuItem();
+            this.menuItem_gwangju = new System.Windows.Forms.MenuItem();
             this.menuItem_busan = new System.Windows.Forms.MenuItem();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.Search_BT = new System.Windows.Forms.PictureBox();
@@ -176,7 +176,7 @@ namespace W_Subway
             this.menuItem2.MenuItems.Add(this.menuItem_seoul);
             this.menuItem2.MenuItems.Add(this.menuItem_deajeon);
             this.menuItem2.MenuItems.Add(this.menuItem_deagu);
-            this.menuItem2.MenuItems.Add(this.menuItem_gyungju);
+            this.menuItem2.MenuItems.Add(this.menuItem_gwangju);
             this.menuItem2.MenuItems.Add(this.menuItem_busan);
             this.menuItem2.Text = "지역 설정";
             // 
@@ -195,10 +195,10 @@ namespace W_Subway
             this.menuItem_deagu.Text = "대구";
             this.menuItem_deagu.Click += new System.EventHandler(this.menuItem_deagu_Click);
             // 
-            // menuItem_gyungju
+            // menuItem_gwangju
             // 
-            this.menuItem_gyungju.Text = "광주";
-            this.menuItem_gyungju.Click += new System.EventHandler(this.menuItem_gyungju_Click);
+            this.menuItem_gwangju.Text = "광주";
+            this.menuItem_gwangju.Click += new System.EventHandler(this.menuItem_gwangju_Click);
             // 
             // menuItem_busan
             // 
@@ -664,7 +664,7 @@ namespace W_Subway
         /// <summary>
         /// 광주 선택 시 이벤트
         /// </summary>
-        private void menuItem_gyungju_Click(object sender, System.EventArgs e)
+        private void menuItem_gwangju_Click(object sender, System.EventArgs e)
         {
             _Area_Search = "광주";
             this.menuItem2.Text = "광주";
