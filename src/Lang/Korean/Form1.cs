@@ -854,8 +854,7 @@ namespace W_Subway
             //마우스 설정
             Cursor.Current = Cursors.WaitCursor;
             //설정된 즐겨찾기 아이템 정보로 시간정보를 가져온다.
-            FavoItem item = new FavoItem();
-            item = sender as FavoItem;
+            FavoItem item = sender as FavoItem;
             _Area = item.area;
             _Line = item.line;
             _Name = item.name;
@@ -955,7 +954,7 @@ namespace W_Subway
             }
             catch(Exception e)
             {
-                MessageBox.Show(e.Message.ToString());
+                MessageBox.Show(e.Message);
             }
             
             int i = 0;
