@@ -18,7 +18,7 @@ namespace W_Subway
             {
                 conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
-                cmd.CommandText = string.Format(@"SELECT Region,Line,Station FROM Favorite;");
+                cmd.CommandText = @"SELECT Region,Line,Station FROM Favorite;";
 
                 SQLiteDataReader reader = cmd.ExecuteReader();
 
@@ -120,7 +120,7 @@ namespace W_Subway
                 conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
 
-                cmd.CommandText = string.Format(@"SELECT Article,Context FROM Setting WHERE Article='region';");
+                cmd.CommandText = @"SELECT Article,Context FROM Setting WHERE Article='region';";
 
                 SQLiteDataReader reader = cmd.ExecuteReader();
                 
@@ -195,8 +195,8 @@ namespace W_Subway
             String strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
             int WeekFlag;
-            int nHour = (int)System.DateTime.Now.Hour;
-            int nMinute = (int)System.DateTime.Now.Minute;
+            int nHour = System.DateTime.Now.Hour;
+            int nMinute = System.DateTime.Now.Minute;
             String strTime;
             String[] strTmpTime;
             char[] cSplit = { ' ' };
@@ -369,8 +369,8 @@ namespace W_Subway
                     {
                         lstSaveTo = lstSecondLineTime;
                         // #35113 버그 수정, 시각표에 없는 시간에도 실시간 시각정보가 나오도록 수정.
-                        nHour = (int)System.DateTime.Now.Hour;
-                        nMinute = (int)System.DateTime.Now.Minute;
+                        nHour = System.DateTime.Now.Hour;
+                        nMinute = System.DateTime.Now.Minute;
                         if (nHour >= 2 && nHour < 5)   // 새벽 5시 이전일 경우, 새벽 5시부터 출력하게끔 변경.
                         {
                             nHour = 5;
