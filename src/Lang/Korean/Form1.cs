@@ -24,10 +24,10 @@ namespace W_Subway
         private System.Windows.Forms.Label leftLastTime;
         private System.Windows.Forms.Label leftFirstTime;
         private System.Windows.Forms.MenuItem menuItem2;
-        private System.Windows.Forms.MenuItem menuItem_deagu;
+        private System.Windows.Forms.MenuItem menuItem_daegu;
         private System.Windows.Forms.MenuItem menuItem_gwangju;
         private System.Windows.Forms.MenuItem menuItem_busan;
-        private System.Windows.Forms.MenuItem menuItem_deajeon;
+        private System.Windows.Forms.MenuItem menuItem_daejeon;
         private System.Windows.Forms.MenuItem menuItem_seoul;
         private System.Windows.Forms.PictureBox pictureBox3;
         private System.Windows.Forms.PictureBox GateInfoBT;
@@ -83,10 +83,10 @@ namespace W_Subway
         /// <summary>
         /// Form1 생성자
         /// </summary>
-        public Form1(Form sflash)
+        public Form1(Form splash)
         {
             InitializeComponent();
-            this.initloading = sflash;
+            this.initloading = splash;
         }
 
         /// <summary>
@@ -114,8 +114,8 @@ namespace W_Subway
             this.menuItem1 = new System.Windows.Forms.MenuItem();
             this.menuItem2 = new System.Windows.Forms.MenuItem();
             this.menuItem_seoul = new System.Windows.Forms.MenuItem();
-            this.menuItem_deajeon = new System.Windows.Forms.MenuItem();
-            this.menuItem_deagu = new System.Windows.Forms.MenuItem();
+            this.menuItem_daejeon = new System.Windows.Forms.MenuItem();
+            this.menuItem_daegu = new System.Windows.Forms.MenuItem();
             this.menuItem_gwangju = new System.Windows.Forms.MenuItem();
             this.menuItem_busan = new System.Windows.Forms.MenuItem();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -174,8 +174,8 @@ namespace W_Subway
             // menuItem2
             // 
             this.menuItem2.MenuItems.Add(this.menuItem_seoul);
-            this.menuItem2.MenuItems.Add(this.menuItem_deajeon);
-            this.menuItem2.MenuItems.Add(this.menuItem_deagu);
+            this.menuItem2.MenuItems.Add(this.menuItem_daejeon);
+            this.menuItem2.MenuItems.Add(this.menuItem_daegu);
             this.menuItem2.MenuItems.Add(this.menuItem_gwangju);
             this.menuItem2.MenuItems.Add(this.menuItem_busan);
             this.menuItem2.Text = "지역 설정";
@@ -185,15 +185,15 @@ namespace W_Subway
             this.menuItem_seoul.Text = "서울";
             this.menuItem_seoul.Click += new System.EventHandler(this.menuItem_seoul_Click);
             // 
-            // menuItem_deajeon
+            // menuItem_daejeon
             // 
-            this.menuItem_deajeon.Text = "대전";
-            this.menuItem_deajeon.Click += new System.EventHandler(this.menuItem_deajeon_Click);
+            this.menuItem_daejeon.Text = "대전";
+            this.menuItem_daejeon.Click += new System.EventHandler(this.menuItem_daejeon_Click);
             // 
-            // menuItem_deagu
+            // menuItem_daegu
             // 
-            this.menuItem_deagu.Text = "대구";
-            this.menuItem_deagu.Click += new System.EventHandler(this.menuItem_deagu_Click);
+            this.menuItem_daegu.Text = "대구";
+            this.menuItem_daegu.Click += new System.EventHandler(this.menuItem_daegu_Click);
             // 
             // menuItem_gwangju
             // 
@@ -648,7 +648,7 @@ namespace W_Subway
         /// <summary>
         /// 대전 선택 시 이벤트
         /// </summary>
-        private void menuItem_deajeon_Click(object sender, System.EventArgs e)
+        private void menuItem_daejeon_Click(object sender, System.EventArgs e)
         {
             _Area_Search = "대전";
             this.menuItem2.Text = "대전";
@@ -656,7 +656,7 @@ namespace W_Subway
         /// <summary>
         /// 대구 선택 시 이벤트
         /// </summary>
-        private void menuItem_deagu_Click(object sender, System.EventArgs e)
+        private void menuItem_daegu_Click(object sender, System.EventArgs e)
         {
             _Area_Search = "대구";
             this.menuItem2.Text = "대구";
